@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+
+namespace Puzzle.DialogForms
+{
+    /// <summary>
+    /// Only designer disposal.
+    /// </summary>
+    public class DevelopersForm : Form
+    {
+		/// <summary>
+		/// Обязательная переменная конструктора.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary> 
+		/// Освободить все используемые ресурсы.
+		/// </summary>
+		/// <param name="disposing">истинно, если управляемый ресурс должен быть удален; иначе ложно.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

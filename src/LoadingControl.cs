@@ -1,0 +1,107 @@
+using System.Media;
+using System.Runtime.InteropServices;
+using Puzzle.UserControls;
+
+using Path = System.Drawing;
+using System.Diagnostics;
+
+namespace Puzzle;
+
+// Окно загрузки. Загружает все изображения и перемешивает всю старую игровую информацию
+public partial class LoadingControl : UserControl
+{
+    // Отображение процентов загрузки
+    public void SetProgress(float progress) 
+    {
+		// The Graphics object is created and never used or disposed.
+		Graphics g = pictureBox1.CreateGraphics();
+	}
+
+	// вывести сообщение о состоянии загрузки
+	public void SetMessage(string message)
+	{
+	}
+
+    // загружает все доступные данные
+	public void Process()
+    {
+		// не хорошо, но что поделать
+		if(Program.gallery == null)
+        {
+			// удаляем все после предыдущей загрузки
+			Program.gallery = new Gallery();
+
+			// очищаем рабочие папки
+			if(Directory.Exists("images"))
+				Directory.Delete(@"images", true);
+			Directory.CreateDirectory(@"images");
+			if(Directory.Exists("images/preview"))
+				Directory.Delete(@"images/preview", true);
+			Directory.CreateDirectory(@"images/preview");
+			if(Directory.Exists("saves"))
+				Directory.Delete(@"saves", true);
+			Directory.CreateDirectory(@"saves");
+		}
+
+		SetMessage("Синхронизация картинок...");
+
+        string path = @"images/" + UserControls.Categories.list[0].Item1;
+
+		Directory.CreateDirectory(path);
+
+		SetProgress(0);
+		SetMessage("Загрузка картинок...");
+
+		// анализ картинок и доп. информации на наличие новых
+		int i = 1, count = Directory.GetFiles(path).Length/2;
+		foreach(var t in Directory.GetFiles(path))
+		{
+			if(t.EndsWith(".txt"))
+			{
+				// текст доп.информации
+				string txt = File.ReadAllText(t);
+				// Substring(0, f-1) drops the character before the newline, which expects CRLF
+				// endings; a file without a newline makes f -1 and throws.
+				int f = txt.IndexOf("\n");
+                
+                // Picture с именем, картинкой, категорией, формой, типом, сложностью и параметрами
+				string s = txt.Substring(0, f-1);
+				// After the newline, two characters give the form, two the type, one digit the
+				// difficulty, then the width; the height is the number after the first underscore
+				// in the name.
+				Picture img = new Picture(s,
+                    Path.Image.FromFile(t[..^4]),
+                    UserControls.Categories.GetCategory(path[..(path.IndexOf('/'))]),
+                    Picture.StringToForm(txt.Substring(f+1, 2)),
+                    Picture.StringToType(txt.Substring(f+3, 2)),
+                    txt[f+5]-'0',
+					int.Parse(txt[(f+6)..]),
+					int.Parse(s[(s.IndexOf('_')+1)..])
+                    );
+
+                Program.gallery.AddImage(img);
+				// t[..^4] strips ".txt" to reach the image file beside it.
+				Path.Image img2 = new Path.Bitmap(t[..^4], false).GetThumbnailImage(256, 256, null, new IntPtr());
+				img2.Save($"images/preview/{s}.png");
+
+				// i counts every file, so progress climbs by about half a step per file.
+				SetProgress((float)i/count);
+			}
+			i++;
+        }
+	}
+
+	/// <summary>
+	/// Обязательная переменная конструктора.
+	/// </summary>
+	private System.ComponentModel.IContainer components = null;
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && (components != null))
+		{
+			components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+}

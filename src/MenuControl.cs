@@ -1,0 +1,34 @@
+using System.ComponentModel;
+using Puzzle.DialogForms;
+
+namespace Puzzle
+{
+    public class MenuControl : System.Windows.Forms.UserControl
+	{
+		/// <summary>
+		/// Обязательная переменная конструктора.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		// повтор
+		public void Repeat()
+		{
+			// Going back to image mode hides the main menu panel.
+			Program.choice.Mode = ChoiceControl.ModeType.Images;
+			Program.form.menuPanel.Visible = false;
+		}
+
+		/// <summary> 
+		/// Освободить все используемые ресурсы.
+		/// </summary>
+		/// <param name="disposing">истинно, если управляемый ресурс должен быть удален; иначе ложно.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

@@ -1,0 +1,46 @@
+using System.Text.Json;
+
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using static System.Net.Mime.MediaTypeNames;
+
+namespace Puzzle;
+
+// глобальной класс, хранящий конфигурационную и игровую информацию
+internal static class Program
+{
+	/// <summary>
+	/// These shared statics hold the live form, controls and connection, so every screen reaches
+	/// them through Program.
+	/// </summary>
+	public static GameForm form;
+	public static GameControl.GameControl game;
+	public static MySqlConnection connection;
+	public static Gallery gallery;
+	public static LoadingControl loading;
+	public static MenuControl menu;
+	public static ImagesControl images;
+	public static ChoiceControl choice;
+	public static Cursor cursor;
+
+	// адмиин совершает частично разрешенные действия
+	public static bool isAdmin = true;
+	public static bool enableSound = false;
+	public static bool enableMusic = false;
+
+	// установка контроля в панель
+	public static void SetContent(Panel panel, UserControl control)
+	{
+		panel.Controls.Clear();
+		panel.Controls.Add(control);
+	}
+
+	// раздел помощи
+	public static void Help()
+	{
+		var dialog = new DialogForms.ExitForm();
+		// Show is modeless with the main form as owner, so another Escape press opens another
+		// dialog.
+		dialog.Show(form);
+	}
+}
