@@ -1,27 +1,33 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Puzzle.Buttons;
+using MySql.Data.MySqlClient;
 
 namespace Puzzle
 {
-    public class AddingGameControl : UserControl
+    public partial class AddingGameControl : UserControl
     {
 		public bool editMode;
+
+		public AddingGameControl()
+		{
+			InitializeComponent();
+		}
 
 		public Picture Picture
 		{
 			set
 			{
-
+				nameLabel.Text = value.name;
+				formBox.SelectedIndex = Math.Min((int)value.form, formBox.Items.Count - 1);
+				difficultyValue.Value = value.difficulty;
 			}
 		}
 
-		/// <summary>
-		/// Difficulty and Form always return -1.
-		/// </summary>
-		public int Difficulty => -1; 
+		// выбранные сложность и форма
+		public int Difficulty => (int)difficultyValue.Value;
 
-		public int Form => -1;
+		public int Form => formBox.SelectedIndex;
 
 		/// <summary>
 		/// AddImage replaces any gallery entry with the same name, so accepting updates the current
@@ -30,7 +36,18 @@ namespace Puzzle
 		public void Accept()
 		{
 			// обновляем информацию о текущей картинке
+			var picture = Program.images.GetImage();
+			picture.form = (Picture.Form)Form;
+			picture.difficulty = Difficulty;
 			Program.gallery.AddImage(Program.images.GetImage());
+			using (var command = new MySqlCommand($"UPDATE {picture.table} SET form = @form, difficulty = @difficulty WHERE name = @name", Program.connection))
+			{
+				command.Parameters.AddWithValue("@form", picture.form.ToString()[..2]);
+				command.Parameters.AddWithValue("@difficulty", picture.difficulty);
+				command.Parameters.AddWithValue("@name", picture.name);
+				command.ExecuteNonQuery();
+			}
+			Program.SetContent(Program.menu.choice, Program.choice);
 		}
 
 		/// <summary>

@@ -1,10 +1,16 @@
 using System.ComponentModel;
 using System.Windows.Forms;
+using Puzzle.UserControls;
 
 namespace Puzzle
 {
-    public class ChoiceControl : UserControl
+    public partial class ChoiceControl : UserControl
 	{
+		public ChoiceControl()
+		{
+			InitializeComponent();
+		}
+
 		// режим действия контрола
 		public enum ModeType { Images, Game, Rating, None }
 		public AddingGameControl addingGame;
@@ -37,6 +43,18 @@ namespace Puzzle
 			set
 			{
 				mode = value;
+				panel.Visible = mode == ModeType.Images;
+				if (mode == ModeType.Images)
+				{
+					Program.SetContent(Program.menu.images, Program.images);
+					Program.images.ShowImages(ImagesControl.ShowType.All, null);
+				}
+				else if (mode == ModeType.Rating)
+				{
+					var rating = new RatingControl();
+					Program.SetContent(Program.menu.images, rating);
+					rating.UpdateScore();
+				}
 			}
 		}
 
@@ -48,15 +66,15 @@ namespace Puzzle
 		// вкл/выкл доступность сложности
 		public bool EnabledDifficulties
 		{
-			get;
-			set;
+			get => difficultyCheck.Checked;
+			set => difficultyCheck.Checked = value;
 		}
 
 		// получить значение сложности
 		public int Difficulty
 		{
-			// Always -1, whatever EnabledDifficulties says.
-			get => -1;
+			// -1, пока выбор сложности выключен
+			get => EnabledDifficulties ? (int)difficultyValue.Value : -1;
 		}
 
 		// удалить изображение
@@ -68,9 +86,31 @@ namespace Puzzle
 		// открыть форму добавления изображения
 		public void Add()
 		{
-			addingGame = new AddingGameControl();
+			if (Program.images.GetImage() == null)
+				return;
+			addingGame = new AddingGameControl { Picture = Program.images.GetImage() };
 			// The new adding form replaces everything in the menu's choice panel.
 			Program.SetContent(Program.menu.choice, addingGame);
+		}
+
+		// фильтр по сложности или все картинки
+		private void ShowDifficulty()
+		{
+			difficultyValue.Enabled = EnabledDifficulties;
+			if (EnabledDifficulties)
+				Program.images.ShowImages(ImagesControl.ShowType.Difficulty, Difficulty);
+			else
+				Program.images.ShowImages(ImagesControl.ShowType.All, null);
+		}
+
+		// начать игру по текущей картинке: новую или из ее сохранения
+		private void Play(bool continueSave)
+		{
+			var picture = Program.images.GetImage();
+			if (picture == null)
+				return;
+			Program.game = new GameControl.GameControl();
+			Program.game.Start(picture, continueSave ? picture.SaveFile : null);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -1,12 +1,17 @@
 using System.Windows.Forms;
 
 namespace Puzzle;
-public class GameForm : Form
+public partial class GameForm : Form
 {
 	public Panel titlePanel;
 	public Panel menuPanel;
 	public Panel contentPanel;
 	public Panel panel1;
+
+	public GameForm()
+	{
+		InitializeComponent();
+	}
 
 	/// <summary>
 	/// Escape opens the exit dialog and is then still passed to the base handler.

@@ -4,22 +4,34 @@ using Puzzle.UserControls;
 
 using Path = System.Drawing;
 using System.Diagnostics;
+using MySql.Data.MySqlClient;
 
 namespace Puzzle;
 
 // Окно загрузки. Загружает все изображения и перемешивает всю старую игровую информацию
 public partial class LoadingControl : UserControl
 {
+	// имена картинок, принесенных последней синхронизацией
+	public List<string> news = new();
+
+	public LoadingControl()
+	{
+		InitializeComponent();
+	}
+
     // Отображение процентов загрузки
     public void SetProgress(float progress) 
     {
-		// The Graphics object is created and never used or disposed.
-		Graphics g = pictureBox1.CreateGraphics();
+		using Graphics g = pictureBox1.CreateGraphics();
+		g.Clear(Color.DimGray);
+		g.FillRectangle(Brushes.ForestGreen, 0, 0, pictureBox1.Width * Math.Min(progress, 1), pictureBox1.Height);
 	}
 
 	// вывести сообщение о состоянии загрузки
 	public void SetMessage(string message)
 	{
+		label1.Text = message;
+		label1.Refresh();
 	}
 
     // загружает все доступные данные
@@ -49,6 +61,19 @@ public partial class LoadingControl : UserControl
 
 		Directory.CreateDirectory(path);
 
+		// выгружаем все строки таблицы в файлы картинок и доп. информации
+		news.Clear();
+		using (var command = new MySqlCommand($"SELECT name, image, form, type, difficulty, width FROM {UserControls.Categories.list[0].Item1}", Program.connection))
+		using (var reader = command.ExecuteReader())
+			while (reader.Read())
+			{
+				string name = reader.GetString(0);
+				if (!File.Exists($"{path}/{name}.png"))
+					news.Add(name);
+				File.WriteAllBytes($"{path}/{name}.png", (byte[])reader["image"]);
+				File.WriteAllText($"{path}/{name}.png.txt", $"{name}\r\n{reader["form"]}{reader["type"]}{reader["difficulty"]}{reader["width"]}");
+			}
+
 		SetProgress(0);
 		SetMessage("Загрузка картинок...");
 
@@ -71,7 +96,7 @@ public partial class LoadingControl : UserControl
 				// in the name.
 				Picture img = new Picture(s,
                     Path.Image.FromFile(t[..^4]),
-                    UserControls.Categories.GetCategory(path[..(path.IndexOf('/'))]),
+                    UserControls.Categories.GetCategory(path[(path.IndexOf('/')+1)..]),
                     Picture.StringToForm(txt.Substring(f+1, 2)),
                     Picture.StringToType(txt.Substring(f+3, 2)),
                     txt[f+5]-'0',
@@ -84,10 +109,9 @@ public partial class LoadingControl : UserControl
 				Path.Image img2 = new Path.Bitmap(t[..^4], false).GetThumbnailImage(256, 256, null, new IntPtr());
 				img2.Save($"images/preview/{s}.png");
 
-				// i counts every file, so progress climbs by about half a step per file.
-				SetProgress((float)i/count);
+				// i counts the pictures, so progress reaches 1 with the last one.
+				SetProgress((float)i++/count);
 			}
-			i++;
         }
 	}
 

@@ -3,8 +3,13 @@ using Puzzle.DialogForms;
 
 namespace Puzzle
 {
-    public class MenuControl : System.Windows.Forms.UserControl
+    public partial class MenuControl : System.Windows.Forms.UserControl
 	{
+		public MenuControl()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Обязательная переменная конструктора.
 		/// </summary>

@@ -28,6 +28,35 @@ internal static class Program
 	public static bool enableSound = false;
 	public static bool enableMusic = false;
 
+	[STAThread]
+	static void Main()
+	{
+		System.Windows.Forms.Application.EnableVisualStyles();
+		Start();
+		System.Windows.Forms.Application.Run(form);
+	}
+
+	// создание окна, загрузка картинок и переход в меню
+	public static void Start()
+	{
+		form = new GameForm();
+		connection = new MySqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["puzzle"].ConnectionString);
+		connection.Open();
+		loading = new LoadingControl();
+		images = new ImagesControl();
+		choice = new ChoiceControl();
+		menu = new MenuControl();
+
+		SetContent(form.contentPanel, loading);
+		form.Show();
+		loading.Process();
+
+		SetContent(menu.images, images);
+		SetContent(menu.choice, choice);
+		SetContent(form.contentPanel, menu);
+		choice.Mode = ChoiceControl.ModeType.Images;
+	}
+
 	// установка контроля в панель
 	public static void SetContent(Panel panel, UserControl control)
 	{

@@ -186,6 +186,34 @@ public partial class RoundButton : RadioButton, IButtonControl
     protected override void OnPaint(PaintEventArgs e)
     {
         base.OnPaint(e);
+        var g = e.Graphics;
+        g.SmoothingMode = SmoothingMode.AntiAlias;
+        g.Clear(Parent?.BackColor ?? SystemColors.Control);
+
+        // нажатая кнопка становится меньше
+        var rect = new Rectangle(1, 1, Width - 3, Height - 3);
+        if (UseDownPressEffectOnClick && mouseDown)
+            rect.Inflate(-2, -2);
+
+        using var path = new GraphicsPath();
+        if (RoundingEnable)
+            path.AddPath(Drawer.RoundedRectangle(rect, Math.Max(1, Math.Min(rect.Height, rect.Height * Rounding / 100f))), false);
+        else
+            path.AddRectangle(rect);
+
+        using Brush brush = BackColorGradientEnabled
+            ? new LinearGradientBrush(rect, BackColor.toColor(), BackColorAdditional, BackColorGradientMode)
+            : new SolidBrush(BackColor.toColor());
+        g.FillPath(brush, path);
+
+        // обводка: при наведении - своим цветом
+        if (mouseOver && BorderColorOnHoverEnabled || BorderColorEnabled)
+            using (var pen = new Pen(mouseOver && BorderColorOnHoverEnabled ? BorderColorOnHover : BorderColor, 2))
+                g.DrawPath(pen, path);
+
+        using var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
+        using var text = new SolidBrush(ForeColor);
+        g.DrawString(Text, Font, text, rect, format);
     }
 
     protected override void OnMouseEnter(EventArgs e)
@@ -263,6 +291,8 @@ public partial class RoundButton : RadioButton, IButtonControl
     protected override void OnClick(EventArgs e)
     {
         Invalidate();
+        if (Program.enableSound)
+            SoundSystem.button.Play();
         base.OnClick(e);
     }
 

@@ -5,6 +5,10 @@ class Fragment
 	public Connections connections;
 	public FragmentGroup group;
 	public int finalIndex;
+	public int num;				// номер фрагмента
+	public Image image;			// картинка фрагмента
+	public int matrix;			// ячейка, в которой фрагмент стоит сейчас
+	public int markStep;		// ход, на котором фрагмент последний раз двигался
 
 	public bool Choosed
 	{
@@ -18,14 +22,19 @@ class Fragment
 	} = false;
 	public void Fix()
 	{
+		// повторное закрепление не считается
+		if (Fixed)
+			return;
 		Fixed = true;
 		piece.View = Piece.ViewType.Fixed;
-		// 1 / 2 is integer division and equals 0, so this runs whenever Finish is zero.
-		if (FragmentSh.Finish == 1 / 2)
+		if (Program.enableSound)
+			SoundSystem.fragment.Play();
+		// Finish counts the unfixed fragments, so the last one finishes the game exactly once.
+		if (--FragmentSh.Finish == 0)
 		{
-			FragmentSh.Finish = 0;
 			FragmentSh.Image.Show();
 			Program.game.ShowImage();
+			new DialogForms.VictoryForm().Show(Program.form);
 		}
 	}
 

@@ -7,7 +7,7 @@ using Puzzle.DialogForms;
 
 namespace Puzzle.GameControl;
 
-public class GameControl : UserControl
+public partial class GameControl : UserControl
 {
     // класс, с характеристиками игры
     public class Statictics
@@ -48,7 +48,69 @@ public class GameControl : UserControl
         public Statictics statictics;
     }
 
-    private GameControl.Statictics statistics = new();
+    public GameControl.Statictics statistics = new();
+
+    // текущая игра: файл сохранения назван по имени картинки и GUID
+    public class Game
+    {
+        public string name;
+        public string AddGUID(string guid) => $"{name}_{guid}";
+    }
+
+    public Game game = new();
+    public Picture currentlyImage;
+    public bool isImageViewing;
+
+    private static readonly JsonSerializerOptions options = new() { IncludeFields = true };
+
+    public GameControl()
+    {
+        InitializeComponent();
+        FragmentSh.Image = mainImage;
+    }
+
+    // начать игру по картинке: новую или из файла сохранения
+    public void Start(Picture p, string save)
+    {
+        Program.form.Controls.Add(this);
+        BringToFront();
+        Program.form.menuPanel.Visible = false;
+        game.name = p.name;
+        FragmentSh.Cut(p);
+        flow.main.Size = new Size(p.width / 10 * 10, p.height / 10 * 10);
+        string path = $"images/{p.name}.txt";
+        if (save != null)
+            File.Copy(save, path, true);
+        else
+            File.WriteAllText(path, JsonSerializer.Serialize(new Save
+            {
+                field = Shuffle(FragmentSh.Fragments).Select((f, i) => (f.num, i, f.finalIndex)).ToList(),
+                tape = new(),
+                statictics = new Statictics { FragmentsCount = FragmentSh.Fragments.Count }
+            }, options));
+        LoadGame(p);
+    }
+
+    // выбрать кусочек или поменять его местами с выбранным
+    private void Move(Fragment fragment)
+    {
+        if (fragment.Fixed)
+            return;
+        var choosed = FragmentSh.Fragments.FirstOrDefault(f => f.Choosed);
+        fragment.Choosed = choosed == null;
+        fragment.piece.View = fragment.Choosed ? Piece.ViewType.Choosed : Piece.ViewType.Default;
+        if (choosed == null)
+            return;
+        choosed.Choosed = false;
+        choosed.piece.View = Piece.ViewType.Default;
+        if (choosed == fragment)
+            return;
+        Connections.Swap(choosed, fragment, new ControlPlus(choosed.piece));
+        choosed.markStep = fragment.markStep = ++FragmentSh.Step;
+        foreach (var f in new[] { choosed, fragment })
+            if (f.matrix == f.finalIndex)
+                f.Fix();
+    }
 
     public bool AntiFlicker
     {
@@ -113,27 +175,46 @@ public class GameControl : UserControl
         flow.main.Visible = true;
     }
 
+    // подсказка: отметить незакрепленные крайние фрагменты
     public void ShowTip()
     {
-
+        statistics.UsedTipsCount++;
+        foreach (var f in FragmentSh.Fragments.Where(f => !f.Fixed && f.IsEdge()))
+            f.piece.View = Piece.ViewType.Choosed;
     }
 
     public void HideTip()
     {
-
+        foreach (var f in FragmentSh.Fragments.Where(f => !f.Fixed && !f.Choosed))
+            f.piece.View = Piece.ViewType.Default;
     }
 
     public void Exit(bool save=false)
     {
+        // Saving keeps the board, the fixed fragments and the clock in the picture's save file.
+        if (save)
+        {
+            statistics.Stop();
+            statistics.TimeOffset = statistics.Time;
+            statistics.TipTimeOffset = statistics.TipTime;
+            File.WriteAllText(currentlyImage.SaveFile ?? $"saves/{game.AddGUID(Guid.NewGuid().ToString())}.txt",
+                JsonSerializer.Serialize(new Save
+                {
+                    field = FragmentSh.Fragments.OrderBy(f => f.matrix).Select(f => (f.num, f.matrix, f.finalIndex)).ToList(),
+                    tape = FragmentSh.Fragments.Where(f => f.Fixed).Select(f => f.num).ToList(),
+                    tipsCount = statistics.UsedTipsCount,
+                    statictics = statistics
+                }, options));
+        }
         // Without saving, the first saves file whose name starts with the game prefix is marked
         // for deletion by the exit dialog.
-        if (!save)
+        else
         {
             var di = new DirectoryInfo(Environment.CurrentDirectory+@"/saves/");
             var path = di.GetFiles().Where(t=>t.Name.StartsWith(game.AddGUID($""))).ToList();
             if (path.Count >= 1)
             {
-                string path2 = Environment.CurrentDirectory + @"/saves/" + path[0].Name + ".txt";
+                string path2 = Environment.CurrentDirectory + @"/saves/" + path[0].Name;
                 ExitForm.direction = path2;
                 ExitForm.DeleteGame = true;
             }
@@ -142,16 +223,15 @@ public class GameControl : UserControl
         ExitForm.isQuit = true;
         VictoryForm.isVictory = true;
         Program.form.menuPanel.Visible = true;
-        Program.loading.Process();
-        // The gallery is replaced before and after building the new menu, so the menu starts with
-        // an empty gallery.
         Program.gallery = new Gallery();
+        Program.loading.Process();
 		Program.menu = new MenuControl();
 
 		Program.SetContent(Program.menu.images, Program.images);
         Program.SetContent(Program.menu.choice, Program.choice);
+        Program.SetContent(Program.form.contentPanel, Program.menu);
+        Program.choice.Mode = ChoiceControl.ModeType.Images;
         Program.form.Controls.Remove(this);
-		Program.gallery = new Gallery();
 
 		// Fragments and connections are static and must be cleared or they carry over into the
 		// next game.
@@ -176,11 +256,13 @@ public class GameControl : UserControl
         {
             // First throws if a saved fragment number is absent.
             var fr = FragmentSh.Fragments.Where(f => f.num == t.Item1).First();
+            (fr.matrix, fr.finalIndex) = (t.Item2, t.Item3);
             var piece = new PuzzlePiece(p.width / 10, p.height / 10);
 
             piece.BackgroundImageLayout = ImageLayout.None;
             piece.BackgroundImage = fr.image;
 
+            piece.Click += (sender, e) => Move(fr);
             shuffle.Add(fr);
 
             flow.main.Controls.Add(piece);

@@ -59,6 +59,11 @@ public partial class Piece : Control
         // Region clips the control to the piece outline.
         Region = new Region(path);
 
+        // рисуем картинку и обводку внутри области кусочка
+        e.Graphics.DrawImage(BackgroundImage, 0, 0);
+        using (var pen = new Pen(outline, 4))
+            e.Graphics.DrawPath(pen, path);
+
         base.OnPaint(e);
     }
 
@@ -80,4 +85,39 @@ public partial class Piece : Control
     }
 
     public enum ViewType { Fixed, Choosed, Default }
+
+	// формат кусочков: размер ячейки и типы 12 ячеек формы
+	public static (int slot, Form.typeEdge[] types) format = (0, new Form.typeEdge[12]);
+
+	// описание формы кусочка
+	public class Form
+	{
+		// стороны кусочка: выступ или впадина, по одному биту на каждую
+		[Flags]
+		public enum typeEdge { left = 1, right = 2, up = 4, down = 8, in_left = 16, in_right = 32, in_up = 64, in_down = 128 }
+	}
+
+	private GameColor gameColor;
+	private ViewType view = ViewType.Default;
+	private Color outline = GameColor.WHITE.toColor();
+
+	// кусочки стоят на поле вплотную
+	protected override Padding DefaultMargin => Padding.Empty;
+
+	// размер кусочка
+	protected int slot => format.slot;
+
+	// кусочек можно выбрать в любой точке его области
+	public bool Multihit { get; set; }
+
+	// цвет обводки для текущего вида кусочка
+	public void GenerateColors()
+	{
+		outline = view switch
+		{
+			ViewType.Fixed => gameColor.toColor(),
+			ViewType.Choosed => GameColor.YELLOW.toColor(),
+			_ => GameColor.WHITE.toColor()
+		};
+	}
 }

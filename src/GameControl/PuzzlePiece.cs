@@ -173,8 +173,8 @@ public class PuzzlePiece : Piece
             }
         }
 
-        // The slot-sized center square is always added, so the shape covers at least the core.
-        gp.AddRectangle(new Rectangle(new Point(slot, slot), new Size(slot, slot)));
+        // The slot-sized core square is always added, so the shape covers at least the piece itself.
+        gp.AddRectangle(new Rectangle(new Point(0, 0), new Size(slot, slot)));
  
         return gp;
     }

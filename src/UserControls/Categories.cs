@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 namespace Puzzle.UserControls;
 public static class Categories
 {
@@ -10,8 +11,17 @@ public static class Categories
     };
 
     // категория по имени
-    static public Picture.Category GetCategory(string name) => Picture.Category.Abstract;
+    static public Picture.Category GetCategory(string name) => list.Where(t => t.Item1 == name).Select(t => t.Item2).DefaultIfEmpty(Picture.Category.None).First();
 
     // русское имя категории
-    static public string GetName(Picture.Category category) => "Расслабона";
+    static public string GetName(Picture.Category category) => category switch
+    {
+        Picture.Category.Nature => "Природа",
+        Picture.Category.Art => "Искусство",
+        Picture.Category.Animals => "Животные",
+        Picture.Category.Abstract => "Абстракция",
+        Picture.Category.Kids => "Детям",
+        Picture.Category.Gradient => "Градиент",
+        _ => "Без категории"
+    };
 }

@@ -7,6 +7,11 @@ namespace Puzzle.UserControls
 {
     public class RatingControl : UserControl
     {
+		public RatingControl()
+		{
+			Dock = DockStyle.Fill;
+		}
+
 		/// <summary>
 		/// Обязательная переменная конструктора.
 		/// </summary>
@@ -15,6 +20,13 @@ namespace Puzzle.UserControls
 		// контрол рейтинга, который показывает список лучших, с наибольшим счетом
 		public void UpdateScore()
 		{
+			var list = new ListBox { Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericSansSerif, 14) };
+			using (var command = new MySql.Data.MySqlClient.MySqlCommand("SELECT picture, score FROM rating ORDER BY score DESC LIMIT 20", Program.connection))
+			using (var reader = command.ExecuteReader())
+				while (reader.Read())
+					list.Items.Add($"{list.Items.Count + 1}. {reader.GetString(0)} - {reader.GetInt64(1)}");
+			Controls.Clear();
+			Controls.Add(list);
 		}
 
 
