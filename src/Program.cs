@@ -62,6 +62,8 @@ internal static class Program
 	{
 		panel.Controls.Clear();
 		panel.Controls.Add(control);
+		// убранный контрол мог держать фокус, и без него окно не получает клавиши (Escape)
+		form.Focus();
 	}
 
 	// раздел помощи

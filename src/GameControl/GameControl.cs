@@ -229,9 +229,9 @@ public partial class GameControl : UserControl
 
 		Program.SetContent(Program.menu.images, Program.images);
         Program.SetContent(Program.menu.choice, Program.choice);
+        Program.form.Controls.Remove(this);
         Program.SetContent(Program.form.contentPanel, Program.menu);
         Program.choice.Mode = ChoiceControl.ModeType.Images;
-        Program.form.Controls.Remove(this);
 
 		// Fragments and connections are static and must be cleared or they carry over into the
 		// next game.

@@ -50,14 +50,16 @@ public partial class Piece : Control
 
     protected override void OnPaint(PaintEventArgs e)
     {
-		// Each paint builds a new bitmap from a clone of the old one; the previous images are not
-		// disposed.
-		BackgroundImage = new Bitmap((Image)BackgroundImage.Clone(), new Size(Width, Height));
-        (BackgroundImage as Bitmap).SetPixel(0, 0, Color.Beige);
-
 		var path = GetPath();
-        // Region clips the control to the piece outline.
-        Region = new Region(path);
+		// Setting the image or the region invalidates the piece, so both are set only when the size
+		// or the region is new, or every paint would start another one.
+		if (BackgroundImage.Size != Size || Region == null)
+		{
+			BackgroundImage = new Bitmap((Image)BackgroundImage.Clone(), new Size(Width, Height));
+			(BackgroundImage as Bitmap).SetPixel(0, 0, Color.Beige);
+			// Region clips the control to the piece outline.
+			Region = new Region(path);
+		}
 
         // рисуем картинку и обводку внутри области кусочка
         e.Graphics.DrawImage(BackgroundImage, 0, 0);
@@ -97,7 +99,7 @@ public partial class Piece : Control
 		public enum typeEdge { left = 1, right = 2, up = 4, down = 8, in_left = 16, in_right = 32, in_up = 64, in_down = 128 }
 	}
 
-	private GameColor gameColor;
+	private GameColor gameColor = GameColor.GREEN;
 	private ViewType view = ViewType.Default;
 	private Color outline = GameColor.WHITE.toColor();
 
