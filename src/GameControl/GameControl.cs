@@ -92,7 +92,7 @@ public partial class GameControl : UserControl
     }
 
     // выбрать кусочек или поменять его местами с выбранным
-    private void Move(Fragment fragment)
+    private void Choose(Fragment fragment)
     {
         if (fragment.Fixed)
             return;
@@ -262,7 +262,7 @@ public partial class GameControl : UserControl
             piece.BackgroundImageLayout = ImageLayout.None;
             piece.BackgroundImage = fr.image;
 
-            piece.Click += (sender, e) => Move(fr);
+            piece.Click += (sender, e) => Choose(fr);
             shuffle.Add(fr);
 
             flow.main.Controls.Add(piece);
@@ -280,7 +280,8 @@ public partial class GameControl : UserControl
         }
 
         flow.main.ResumeLayout();
-        var t1 = Shuffle(FragmentSh.Fragments);
+        // Only a new game (empty tape) gets random fixed fragments; a saved one keeps its board.
+        var t1 = json.tape.Count == 0 ? Shuffle(FragmentSh.Fragments) : new List<Fragment>();
         Random r = new Random();
         
         foreach (var t in t1)
@@ -323,6 +324,10 @@ public partial class GameControl : UserControl
             fr.markStep = FragmentSh.Step;
             Connections.Update(fr, new ControlPlus(fr.piece));
         }
+
+        // фрагменты, уже стоящие в своих ячейках, закреплены
+        foreach (var fr in FragmentSh.Fragments.Where(f => f.matrix == f.finalIndex))
+            fr.Fix();
       
         // The slot is a tenth of the picture width, the same size as the pieces built above.
         Piece.format.slot = currentlyImage.width/10;
