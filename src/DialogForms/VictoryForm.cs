@@ -38,7 +38,7 @@ namespace Puzzle.DialogForms
 			}));
 			Controls.Add(panel);
 			BackColor = Color.FromArgb(40, 40, 60);
-			ClientSize = new Size(200, 290);
+			ClientSize = new Size(200, 320);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			StartPosition = FormStartPosition.CenterParent;
 			Text = "Победа";

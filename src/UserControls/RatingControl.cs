@@ -20,7 +20,7 @@ namespace Puzzle.UserControls
 		// контрол рейтинга, который показывает список лучших, с наибольшим счетом
 		public void UpdateScore()
 		{
-			var list = new ListBox { Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericSansSerif, 14) };
+			var list = new ListBox { Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericSansSerif, 14), BackColor = Color.FromArgb(60, 60, 80), ForeColor = Color.White };
 			using (var command = new MySql.Data.MySqlClient.MySqlCommand("SELECT picture, score FROM rating ORDER BY score DESC LIMIT 20", Program.connection))
 			using (var reader = command.ExecuteReader())
 				while (reader.Read())
