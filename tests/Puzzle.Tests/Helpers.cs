@@ -64,6 +64,7 @@ static class Ui
 			Click(fragment.finalIndex != cell
 				? FragmentSh.Fragments[cell].piece
 				: FragmentSh.Fragments.First(f => !f.Fixed && f != fragment).piece);
+			Assert.Equal(FragmentSh.Fragments.All(f => f.Fixed), Open<DialogForms.VictoryForm>() != null);
 		}
 	}
 }

@@ -68,6 +68,7 @@ public class JobTests
 	{
 		string Shown() => string.Join(",", Ui.Tiles().Select(t => t.Text.Split('\n')[0]).OrderBy(n => n));
 		Assert.Equal("forest_400,lake_400,sunset_400", Shown());
+		Assert.All(Ui.Tiles(), t => Assert.EndsWith("\nПрирода", t.Text));
 		Program.images.ShowImages(ImagesControl.ShowType.Difficulty, 2);
 		Assert.Equal("forest_400", Shown());
 		Program.images.ShowImages(ImagesControl.ShowType.Category, Picture.Category.Animals);
