@@ -24,7 +24,7 @@ public partial class LoadingControl : UserControl
     {
 		using Graphics g = pictureBox1.CreateGraphics();
 		g.Clear(Color.DimGray);
-		g.FillRectangle(Brushes.ForestGreen, 0, 0, pictureBox1.Width * Math.Min(progress, 1), pictureBox1.Height);
+		g.FillRectangle(Brushes.ForestGreen, 0, 0, pictureBox1.Width * progress, pictureBox1.Height);
 	}
 
 	// вывести сообщение о состоянии загрузки
