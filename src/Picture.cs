@@ -46,7 +46,7 @@ public partial class Picture
 	// удаление файлов картинки и ее доп. информации
 	public void Delete()
 	{
-		if (File.Exists($"{path}/{name}.png"))
+		if (Exists)
 		{
 			File.Delete($"{path}/{name}.png");
 			File.Delete($"{path}/{name}.png.txt");

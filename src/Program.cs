@@ -51,9 +51,9 @@ internal static class Program
 		form.Show();
 		loading.Process();
 
-		SetContent(menu.images, images);
 		SetContent(menu.choice, choice);
 		SetContent(form.contentPanel, menu);
+		// режим картинок ставит галерею в меню и показывает все картинки
 		choice.Mode = ChoiceControl.ModeType.Images;
 	}
 
