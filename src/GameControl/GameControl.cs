@@ -244,9 +244,8 @@ public partial class GameControl : UserControl
     {
         currentlyImage = p;
 
-		// The reader is never disposed, so the file stays open until collection.
 		string path = Environment.CurrentDirectory + @"/images/" + p.name + ".txt";
-		StreamReader reader = new StreamReader(path);
+		using StreamReader reader = new StreamReader(path);
 		string content = reader.ReadToEnd();
 		var json = JsonSerializer.Deserialize<Save>(content, new JsonSerializerOptions { IncludeFields = true });
 

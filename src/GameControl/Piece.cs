@@ -45,17 +45,19 @@ public partial class Piece : Control
     public bool HitTest(Point p)
     {
         // Uses the shape path, so clicks on the cut-away corners miss.
-        return GetPath().IsVisible(p);
+        using var path = GetPath();
+        return path.IsVisible(p);
     }
 
     protected override void OnPaint(PaintEventArgs e)
     {
-		var path = GetPath();
+		using var path = GetPath();
 		// Setting the image or the region invalidates the piece, so both are set only when the size
 		// or the region is new, or every paint would start another one.
 		if (BackgroundImage.Size != Size || Region == null)
 		{
-			BackgroundImage = new Bitmap((Image)BackgroundImage.Clone(), new Size(Width, Height));
+			using (var clone = (Image)BackgroundImage.Clone())
+				BackgroundImage = new Bitmap(clone, new Size(Width, Height));
 			(BackgroundImage as Bitmap).SetPixel(0, 0, Color.Beige);
 			// Region clips the control to the piece outline.
 			Region = new Region(path);
