@@ -105,9 +105,8 @@ public partial class LoadingControl : UserControl
                     );
 
                 Program.gallery.AddImage(img);
-				// t[..^4] strips ".txt" to reach the image file beside it.
-				using Path.Bitmap source = new Path.Bitmap(t[..^4], false);
-				using Path.Image img2 = source.GetThumbnailImage(256, 256, null, new IntPtr());
+				// миниатюра из уже загруженной картинки, файл не читается второй раз
+				using Path.Image img2 = img.image.GetThumbnailImage(256, 256, null, new IntPtr());
 				img2.Save($"images/preview/{s}.png");
 
 				// i counts the pictures, so progress reaches 1 with the last one.
