@@ -2,7 +2,6 @@ using System.Media;
 using System.Runtime.InteropServices;
 using Puzzle.UserControls;
 
-using Path = System.Drawing;
 using System.Diagnostics;
 using MySql.Data.MySqlClient;
 
@@ -79,35 +78,35 @@ public partial class LoadingControl : UserControl
 
 		// анализ картинок и доп. информации на наличие новых
 		int i = 1, count = Directory.GetFiles(path).Length/2;
-		foreach(var t in Directory.GetFiles(path))
+		foreach(var file in Directory.GetFiles(path))
 		{
-			if(t.EndsWith(".txt"))
+			if(file.EndsWith(".txt"))
 			{
 				// текст доп.информации
-				string txt = File.ReadAllText(t);
-				// Substring(0, f-1) drops the character before the newline, which expects CRLF
-				// endings; a file without a newline makes f -1 and throws.
-				int f = txt.IndexOf("\n");
+				string txt = File.ReadAllText(file);
+				// Substring(0, newline-1) drops the character before the newline, which expects CRLF
+				// endings; a file without a newline makes newline -1 and throws.
+				int newline = txt.IndexOf("\n");
                 
                 // Picture с именем, картинкой, категорией, формой, типом, сложностью и параметрами
-				string s = txt.Substring(0, f-1);
+				string name = txt.Substring(0, newline-1);
 				// After the newline, two characters give the form, two the type, one digit the
 				// difficulty, then the width; the height is the number after the first underscore
 				// in the name.
-				Picture img = new Picture(s,
-                    Path.Image.FromFile(t[..^4]),
+				Picture picture = new Picture(name,
+                    Image.FromFile(file[..^4]),
                     UserControls.Categories.GetCategory(path[(path.IndexOf('/')+1)..]),
-                    Picture.StringToForm(txt.Substring(f+1, 2)),
-                    Picture.StringToType(txt.Substring(f+3, 2)),
-                    txt[f+5]-'0',
-					int.Parse(txt[(f+6)..]),
-					int.Parse(s[(s.IndexOf('_')+1)..])
+                    Picture.StringToForm(txt.Substring(newline+1, 2)),
+                    Picture.StringToType(txt.Substring(newline+3, 2)),
+                    txt[newline+5]-'0',
+					int.Parse(txt[(newline+6)..]),
+					int.Parse(name[(name.IndexOf('_')+1)..])
                     );
 
-                Program.gallery.AddImage(img);
+                Program.gallery.AddImage(picture);
 				// миниатюра из уже загруженной картинки, файл не читается второй раз
-				using Path.Image img2 = img.image.GetThumbnailImage(256, 256, null, new IntPtr());
-				img2.Save($"images/preview/{s}.png");
+				using Image preview = picture.image.GetThumbnailImage(256, 256, null, new IntPtr());
+				preview.Save($"images/preview/{name}.png");
 
 				// i counts the pictures, so progress reaches 1 with the last one.
 				SetProgress((float)i++/count);
