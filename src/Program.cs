@@ -2,7 +2,6 @@ using System.Text.Json;
 
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using static System.Net.Mime.MediaTypeNames;
 
 namespace Puzzle;
 
@@ -31,9 +30,9 @@ internal static class Program
 	[STAThread]
 	static void Main()
 	{
-		System.Windows.Forms.Application.EnableVisualStyles();
+		Application.EnableVisualStyles();
 		Start();
-		System.Windows.Forms.Application.Run(form);
+		Application.Run(form);
 	}
 
 	// создание окна, загрузка картинок и переход в меню
