@@ -9,7 +9,7 @@ namespace Puzzle.DialogForms
     public class ExitForm : Form
     {
 		// файл сохранения, который надо удалить при выходе
-		public static string direction;
+		public static string savePath;
 		public static bool DeleteGame;
 		public static bool isQuit;
 
@@ -38,7 +38,7 @@ namespace Puzzle.DialogForms
 		{
 			if (DeleteGame)
 			{
-				File.Delete(direction);
+				File.Delete(savePath);
 				DeleteGame = false;
 			}
 			base.OnFormClosed(e);

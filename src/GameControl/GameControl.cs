@@ -142,15 +142,15 @@ public partial class GameControl : UserControl
     public List<T> Shuffle <T>(List<T> list)
     {
 		Random random = new Random();
-        List<T> anotherList = new List<T>();
+        List<T> shuffled = new List<T>();
         list = new List<T>(list);
         while (list.Count >= 1)
 		{
-            var obj = list[random.Next(list.Count)];
-            anotherList.Add(obj);
-			list.Remove(obj);
+            var item = list[random.Next(list.Count)];
+            shuffled.Add(item);
+			list.Remove(item);
         }
-        return anotherList;
+        return shuffled;
     }
 
     // показать картинку-подсказку
@@ -210,12 +210,12 @@ public partial class GameControl : UserControl
         // for deletion by the exit dialog.
         else
         {
-            var di = new DirectoryInfo(Environment.CurrentDirectory+@"/saves/");
-            var path = di.GetFiles().Where(t=>t.Name.StartsWith(game.AddGUID($""))).ToList();
-            if (path.Count >= 1)
+            var saves = new DirectoryInfo(Environment.CurrentDirectory+@"/saves/");
+            var files = saves.GetFiles().Where(t=>t.Name.StartsWith(game.AddGUID($""))).ToList();
+            if (files.Count >= 1)
             {
-                string path2 = Environment.CurrentDirectory + @"/saves/" + path[0].Name;
-                ExitForm.direction = path2;
+                string path = Environment.CurrentDirectory + @"/saves/" + files[0].Name;
+                ExitForm.savePath = path;
                 ExitForm.DeleteGame = true;
             }
         }
@@ -247,7 +247,7 @@ public partial class GameControl : UserControl
 		string path = Environment.CurrentDirectory + @"/images/" + p.name + ".txt";
 		using StreamReader reader = new StreamReader(path);
 		string content = reader.ReadToEnd();
-		var json = JsonSerializer.Deserialize<Save>(content, new JsonSerializerOptions { IncludeFields = true });
+		var json = JsonSerializer.Deserialize<Save>(content, options);
 
         var shuffle = new List<Fragment>();
 
@@ -280,20 +280,20 @@ public partial class GameControl : UserControl
 
         flow.main.ResumeLayout();
         // Only a new game (empty tape) gets random fixed fragments; a saved one keeps its board.
-        var t1 = json.tape.Count == 0 ? Shuffle(FragmentSh.Fragments) : new List<Fragment>();
-        Random r = new Random();
+        var fixing = json.tape.Count == 0 ? Shuffle(FragmentSh.Fragments) : new List<Fragment>();
+        Random random = new Random();
         
-        foreach (var t in t1)
+        foreach (var t in fixing)
         {
             // Each fixed fragment stops the loop with probability 4 in 40, so on average about ten
             // shuffled fragments are fixed.
-            int r1 = r.Next(0, 40);
+            int chance = random.Next(0, 40);
             t.Fix();
             t.piece.BackgroundImageLayout = ImageLayout.Zoom;
             t.markStep = FragmentSh.Step;
             Connections.Update(t, new ControlPlus(t.piece));
 
-            if (r1 < 4)
+            if (chance < 4)
                 break;
         }
 
