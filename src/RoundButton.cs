@@ -53,11 +53,11 @@ public partial class RoundButton : RadioButton, IButtonControl
     {
         get
         {
-            return borderColoHover;
+            return borderColorHover;
         }
         set
         {
-            borderColoHover = value;
+            borderColorHover = value;
             Invalidate();
         }
     }

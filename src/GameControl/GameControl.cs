@@ -10,7 +10,7 @@ namespace Puzzle.GameControl;
 public partial class GameControl : UserControl
 {
     // класс, с характеристиками игры
-    public class Statictics
+    public class Statistics
     {
         [System.Text.Json.Serialization.JsonIgnore]
         public Stopwatch time = new();                      // время (в милисекундах)
@@ -45,10 +45,10 @@ public partial class GameControl : UserControl
         public List<(int, int, int)> field;   // Fragment, Matrix, FinalIndex
         public List<int> tape;                // индификаторы Fragment
         public int tipsCount;
-        public Statictics statictics;
+        public Statistics statictics;
     }
 
-    public GameControl.Statictics statistics = new();
+    public GameControl.Statistics statistics = new();
 
     // текущая игра: файл сохранения назван по имени картинки и GUID
     public class Game
@@ -86,7 +86,7 @@ public partial class GameControl : UserControl
             {
                 field = Shuffle(FragmentSh.Fragments).Select((f, i) => (f.num, i, f.finalIndex)).ToList(),
                 tape = new(),
-                statictics = new Statictics { FragmentsCount = FragmentSh.Fragments.Count }
+                statictics = new Statistics { FragmentsCount = FragmentSh.Fragments.Count }
             }, options));
         LoadGame(p);
     }
