@@ -60,7 +60,7 @@ public class PuzzlePiece : Piece
         // Cells are slot minus 2 wide so the one-pixel offsets stay inside the slot.
         int counterSize = slot - 2;
 
-        byte[] types = (from type in format.types select (byte)type).ToList().ToArray();
+        byte[] types = (from type in format.types select (byte)type).ToArray();
 
         int last = 0;
         int x = 0;
