@@ -3,9 +3,6 @@ using System.Windows.Forms;
 
 namespace Puzzle.DialogForms
 {
-    /// <summary>
-    /// Designer disposal only.
-    /// </summary>
     public class ExitForm : Form
     {
 		// файл сохранения, который надо удалить при выходе

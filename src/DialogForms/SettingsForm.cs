@@ -3,9 +3,6 @@ using System.Windows.Forms;
 
 namespace Puzzle.DialogForms
 {
-    /// <summary>
-    /// Holds only disposal code.
-    /// </summary>
     public class SettingsForm : Form
     {
 		// настройки звука и музыки

@@ -6,9 +6,6 @@ using Puzzle.UserControls;
 
 namespace Puzzle.DialogForms
 {
-    /// <summary>
-    /// Has designer disposal only.
-    /// </summary>
     public class VictoryForm : Form
     {
 		public static bool isVictory;
