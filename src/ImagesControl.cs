@@ -48,10 +48,13 @@ public partial class ImagesControl : UserControl
     public void AddImage(Picture picture)
     {
         var tile = new Panel { Size = new Size(200, 250), BackColor = Color.DimGray, Margin = new Padding(10) };
-        var preview = new PictureBox { Image = Image.FromFile($"images/preview/{picture.name}.png"), SizeMode = PictureBoxSizeMode.Zoom, Bounds = new Rectangle(10, 10, 180, 180) };
+        var image = Image.FromFile($"images/preview/{picture.name}.png");
+        var preview = new PictureBox { Image = image, SizeMode = PictureBoxSizeMode.Zoom, Bounds = new Rectangle(10, 10, 180, 180) };
         var button = RoundButton.Create($"{picture.name}\n{Categories.GetName(picture.category)}", (sender, e) => Select(picture));
         button.Bounds = new Rectangle(10, 195, 180, 48);
         preview.Click += (sender, e) => Select(picture);
+        // миниатюра держит свой файл, пока ее не освободят
+        preview.Disposed += (sender, e) => image.Dispose();
         tile.Controls.Add(preview);
         tile.Controls.Add(button);
         tiles[picture] = tile;
@@ -88,10 +91,10 @@ public partial class ImagesControl : UserControl
         if (current == null)
             return;
         Program.gallery.RemoveImage(current);
-        flow.Controls.Remove(tiles[current]);
+        tiles[current].Dispose();
         tiles.Remove(current);
-        current.Delete();
         current.image.Dispose();
+        current.Delete();
         using (var command = new MySqlCommand($"DELETE FROM {current.table} WHERE name = @name", Program.connection))
         {
             command.Parameters.AddWithValue("@name", current.name);
